@@ -1,0 +1,8 @@
+namespace Node.Core
+{
+    public static class Phrase
+    {
+        public static string LoggerPath = "Node.log";
+        public static int LoggerLevel;
+    }
+}
